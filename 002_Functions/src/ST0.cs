@@ -1,0 +1,573 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+
+namespace KKA
+{
+    public class ST0
+    {
+        //----------------------------------------------------------------------
+        //--STATIC----------------------------------------------------------------
+        //F1 F2 F3 F4 F5 F6 F7 F8 F9 
+        public static bool Grynais()
+        {
+
+            if (KKA.LastKey == "Space" ||
+                KKA.LastKey == "F1" & KKA.VirtualLastKey == "F1" ||
+                KKA.LastKey == "F2" & KKA.VirtualLastKey == "F2" ||
+                KKA.LastKey == "F3" & KKA.VirtualLastKey == "F3" ||
+                KKA.LastKey == "F4" & KKA.VirtualLastKey == "F4" ||
+                KKA.LastKey == "F5" & KKA.VirtualLastKey == "F5" ||
+                KKA.LastKey == "F6" & KKA.VirtualLastKey == "F6" ||
+                KKA.LastKey == "F7" & KKA.VirtualLastKey == "F7" ||
+                KKA.LastKey == "F8" & KKA.VirtualLastKey == "F8" ||
+                KKA.LastKey == "F9" & KKA.VirtualLastKey == "F9")
+            {
+
+
+                KKA.kkaforma.KODAS.Text = KKA.kkaforma.KODAS.Text.Replace(",", ".");
+
+                KKA.TotaleurSum = "1";
+
+
+                if (Func.Val(KKA.kkaforma.KODAS.Text.Trim()) == 0)
+                {
+                    KKA.kkaforma.KODAS.Text = "";
+                    KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 53] + '\r' + '\n';
+                    return true;
+                }
+
+                if (Func.isDigit(KKA.kkaforma.KODAS.Text.Trim()) != 1)
+                {
+                    KKA.kkaforma.KODAS.Text = "";
+                    KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 49] + '\r' + '\n';
+                    return true;
+                }
+
+                if (Func.Val(KKA.kkaforma.KODAS.Text.Trim()) > 999999.99m)
+                {
+                    KKA.kkaforma.KODAS.Text = "";
+                    KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 52] + '\r' + '\n';
+                    return true;
+                }
+
+                switch (KKA.LastKey)
+                {
+
+
+                    case "Space":
+                        {
+                            KKA.KvGrynais = (Func.Val(KKA.KvGrynais) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F1":
+                        {
+                            KKA.KvKreditu = (Func.Val(KKA.KvKreditu) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F2":
+                        {
+                            KKA.KvCekiais = (Func.Val(KKA.KvCekiais) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F3":
+                        {
+                            KKA.KvKortele = (Func.Val(KKA.KvKortele) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F4":
+                        {
+                            KKA.KvPay1 = (Func.Val(KKA.KvPay1) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F5":
+                        {
+                            KKA.KvPay2 = (Func.Val(KKA.KvPay2) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F6":
+                        {
+                            KKA.KvPay3 = (Func.Val(KKA.KvPay3) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F7":
+                        {
+                            KKA.KvPay4 = (Func.Val(KKA.KvPay4) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+                            break;
+                        }
+                    case "F8":
+                        {
+                            KKA.ValiutaSum = (Func.Val(KKA.ValiutaSum) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+
+                            break;
+                        }
+                    case "F9":
+                        {
+                            KKA.ValiutaSum = (Func.Val(KKA.ValiutaSum) + Func.Val(KKA.kkaforma.KODAS.Text.Trim())).ToString("F2").Replace(",", ".");
+
+                            break;
+                        }
+                }
+                
+                Application.DoEvents();
+
+                string z = "";
+
+                if (Func.Val(KKA.ValiutaSum) != 0)
+                {
+                    int sss = 45 - KKA.Valiuta.Length - KKA.ValiutaSum.Length;
+                    z = z + KKA.Valiuta + Func.Replicate(" ", sss) + KKA.ValiutaSum + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvGrynais) != 0)
+                {
+                    int sss = 45 - KKA.kalb[39].Length - KKA.KvGrynais.Length;
+                    z = z + KKA.kalb[39] + Func.Replicate(" ", sss) + KKA.KvGrynais + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvKreditu) != 0)
+                {
+                    int sss = 45 - KKA.kalb[41].Length - KKA.KvKreditu.Length;
+                    z = z + KKA.kalb[41] + Func.Replicate(" ", sss) + KKA.KvKreditu + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvCekiais) != 0)
+                {
+                    int sss = 45 - KKA.kalb[42].Length - KKA.KvCekiais.Length;
+                    z = z + KKA.kalb[42] + Func.Replicate(" ", sss) + KKA.KvCekiais + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvKortele) != 0)
+                {
+                    int sss = 45 - KKA.kalb[ 40].Length - KKA.KvKortele.Length;
+                    z = z + KKA.kalb[ 40] + Func.Replicate(" ", sss) + KKA.KvKortele + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvPay1) != 0)
+                {
+                    int sss = 45 - KKA.kalb[ 43].Length - KKA.KvPay1.Length;
+                    z = z + KKA.kalb[ 43] + Func.Replicate(" ", sss) + KKA.KvPay1 + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvPay2) != 0)
+                {
+                    int sss = 45 - KKA.kalb[ 44].Length - KKA.KvPay2.Length;
+                    z = z + KKA.kalb[ 44] + Func.Replicate(" ", sss) + KKA.KvPay2 + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvPay3) != 0)
+                {
+                    int sss = 45 - KKA.kalb[ 45].Length - KKA.KvPay3.Length;
+                    z = z + KKA.kalb[ 45] + Func.Replicate(" ", sss) + KKA.KvPay3 + '\r' + '\n';
+                }
+
+                if (Func.Val(KKA.KvPay4) != 0)
+                {
+                    int sss = 45 - KKA.kalb[ 46].Length - KKA.KvPay4.Length;
+                    z = z + KKA.kalb[ 46] + Func.Replicate(" ", sss) + KKA.KvPay4 + '\r' + '\n';
+                }
+
+                KKA.kkaforma.Kvitas.Text =KKA.JustSALE_Kvite+KKA.TS_PAY_Kvite+'\r'+'\n'+ z +'\r'+'\n';
+                if (KKA.kkaforma.Kvitas.Text.Length > 0)
+                {
+                    KKA.kkaforma.Kvitas.Select(KKA.kkaforma.Kvitas.Text.Length - 1, 0);
+                }
+                KKA.kkaforma.Kvitas.ScrollToCaret();
+
+
+                string exs = "";
+
+                if (Func.Val(KKA.ValiutaSum)> 0)
+                {
+                    exs = KKA.Valiuta;
+                }
+                
+                string kkks = (Func.Val(KKA.KvGrynais) +Func.Val(KKA.ValiutaSum)+ Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele) + Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)).ToString("F2");
+
+
+                int nnn = 18 - KKA.kalb[144].Length - kkks.Length-exs.Length;
+
+                KKA.pos.Cmdline(47, KKA.kalb[144] +" "+ Func.Replicate(" ", nnn) + kkks+exs);
+
+                KKA.pos.Cmdline(35, "");
+
+                string sum1 = KKA.pos.Cmdline(51, "00");
+
+                if (sum1.Substring(0, 2) == "OK" & Func.CountChar(",", sum1) > 2)
+                {
+                    decimal _subtot =
+                        Decimal.Round(Func.Val(sum1.Substring(3, sum1.IndexOfAny(",".ToCharArray(), 3) - 3))
+                        / 100, 2);
+
+                    string rr = "ER";
+                    decimal kiekSumoketa = Decimal.Round(Func.Val(KKA.KvGrynais)+Func.Val(KKA.ValiutaSum) +  Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele)+ Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)+ Decimal.Round(Func.Val(KKA.ValiutaSum) * Func.Val(KKA.ValiutaKursas),2), 2);
+
+
+                    string label40 = KKA.kalb[51];
+                    if (_subtot - kiekSumoketa <= 0)
+                    {
+                        label40 = KKA.kalb[50];
+                    }
+                    KKA.kkaforma.SubTotal.Text = label40 + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                    if (KKA.kkaforma.SubTotal.Text.Length > 15)
+                    {
+                        KKA.kkaforma.SubTotal.Text = (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                    }
+                    Application.DoEvents();
+
+                    if (_subtot <= Decimal.Round(kiekSumoketa, 2))
+                    {
+
+                        if (Func.Val(KKA.KvKortele) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "C" + Func.Val(KKA.KvKortele).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[40] + " • " + KKA.KvKortele + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvCekiais) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "D" + Func.Val(KKA.KvCekiais).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[42] + " • " + KKA.KvCekiais + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvKreditu) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "N" + Func.Val(KKA.KvKreditu).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 41] + " • " + KKA.KvKreditu + '\r' + '\n';
+                             }
+                        }
+
+                        if (Func.Val(KKA.KvPay1) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "I" + Func.Val(KKA.KvPay1).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 43] + " • " + KKA.KvPay1 + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvPay2) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "J" + Func.Val(KKA.KvPay2).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 44] + " • " + KKA.KvPay2 + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvPay3) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "K" + Func.Val(KKA.KvPay3).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 45] + " • " + KKA.KvPay3 + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvPay4) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "L" + Func.Val(KKA.KvPay4).ToString("F2").Replace(",", "."));
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 46] + " • " + KKA.KvPay4 + '\r' + '\n';
+                            }
+                        }
+
+                        if (Func.Val(KKA.KvGrynais) != 0)
+                        {
+                            rr = KKA.pos.Cmdline(53, "\t" + "P" + Func.Val(KKA.KvGrynais).ToString("F2").Replace(",", "."));
+                                if (rr.StartsWith("OK"))
+                                {
+                                    KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 39] + " • " + KKA.KvGrynais + '\r' + '\n';
+                                }
+                            
+                        }
+
+                        if (Func.Val(KKA.ValiutaSum) != 0)
+                        {
+                            string tst = "e";
+                            if (KKA.LastKey == "F9" || KKA.VirtualLastKey == "F9")
+                            {
+                                tst = "E";
+                            }
+
+                            rr = KKA.pos.Cmdline(53, "\t" + tst + Func.Val(KKA.ValiutaSum).ToString("F2").Replace(",", "."));
+                                if (rr.StartsWith("OK"))
+                                {
+                                    KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.Valiuta + " • " + KKA.ValiutaSum + '\r' + '\n';
+                                }
+
+                                if (rr.StartsWith("OK,") & rr.Length > 3 & tst == "e")
+                                {
+                                    KKA.kkaforma.SubTotal.Text =
+                                        "-" + (Func.Val(rr.Substring(4, rr.Length - 4)) / 100).ToString("F2") + KKA.Valiuta;
+                                    int nnn2 = 19 - KKA.kalb[129].Length - KKA.kkaforma.SubTotal.Text.Length;
+                                    if (nnn2 < 0)
+                                    {
+                                        nnn2 = 0;
+                                    }
+                                    KKA.pos.Cmdline(35, KKA.kalb[129] + Func.Replicate(" ", nnn2) + KKA.kkaforma.SubTotal.Text);
+                                }
+
+                                Application.DoEvents();
+
+                        }
+
+                        string z1 = KKA.pos.Cmdline(56, "");
+
+                        string vistesum = "0,00";
+
+                        if (rr.StartsWith("OK"))
+                        {
+                            vistesum =
+                                (Func.Val(rr.Substring(4)) / 100).ToString("F2");
+                        }
+
+                        KKA.pos.Cmdline(47, KKA.kalb[144] + " " + Func.Replicate(" ", nnn) + kkks + exs);
+
+                        if (Func.Val(KKA.ValiutaSum) == 0)
+                        {
+                            int nnn2 = 18 - KKA.kalb[145].Length - vistesum.Length;
+                            KKA.pos.Cmdline(35, KKA.kalb[145] + " " + Func.Replicate(" ", nnn2) + vistesum);
+                            
+                        }
+
+                        KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kkaforma.KvitoUP.Text.Trim() + z1 + '\r' + '\n';
+
+                        if (KKA.pos.Status(33) == "0")
+                        {
+		 string uptime = KKA.pos.Cmdline(110, "");
+		    if (uptime.StartsWith("OK"))
+		    {
+		        uptime = uptime.Split(new char[] { ',' })[10];
+		        uptime= (Func.Val(uptime) + 1).ToString();
+
+		    }else{uptime="0";}
+
+                            if (!Directory.Exists(Application.StartupPath + @"\DAT\"))
+                            {
+                                Directory.CreateDirectory(Application.StartupPath + @"\DAT\");
+                            }
+
+                            foreach (SalePlu p in KKA.kvInfo.Prekes)
+                            {
+                                System.IO.File.AppendAllText(Application.StartupPath + @"\DAT\"+uptime+".txt", string.Format("{0};{1};{2};{3};{4}{5}", 
+                                    p.Kodas, p.Saleqty, p.SaleSum, p.Pavadinimas,p.Vat.Trim(), Environment.NewLine));
+                            }
+
+                            rr = KKA.pos.Cmdline(113, "");
+                            if (rr.StartsWith("OK"))
+                            {
+                                KKA.kkaforma.KvitoUP.Text = KKA.kalb[37]+" • " + (Func.Val(rr.Substring(3, rr.Length - 3 )) + 1 ).ToString() + " • ";
+                            }
+                            else
+                            {
+                                KKA.kkaforma.KvitoUP.Text = KKA.kalb[37]+" • 0000000000 • ";
+                            }
+                            KKA.kkaforma.Kvitas.Text = "";
+                            KKA.kkaforma.KODAS.Text = "";
+                            RunALL0.ShowKey("PREKYBA");
+                            return true;
+
+                        }
+                    }
+
+
+                }
+
+                KKA.kkaforma.KODAS.Text = "";
+                RunALL0.ShowKey("TS");
+                return true;
+            }
+
+            return false;
+
+        }
+
+        public static bool F12()
+        {
+            if (KKA.LastKey == "F12")
+            {
+                KKA.KvGrynais = "0.00";
+                KKA.KvKreditu = "0.00";
+                KKA.KvCekiais = "0.00";
+                KKA.KvKortele = "0.00";
+                KKA.KvPay1 = "0.00";
+                KKA.KvPay2 = "0.00";
+                KKA.KvPay3 = "0.00";
+                KKA.KvPay4 = "0.00";
+                KKA.ValiutaSum = "0.00";
+                KKA.kkaforma.Kvitas.Text = KKA.JustSALE_Kvite;
+                if (KKA.kkaforma.Kvitas.Text.Length > 0)
+                {
+                    KKA.kkaforma.Kvitas.Select(KKA.kkaforma.Kvitas.Text.Length - 1, 0);
+                }
+                KKA.kkaforma.Kvitas.ScrollToCaret();
+
+                string sum1 = KKA.pos.Cmdline(51, "00");
+                if (sum1.Substring(0, 2) == "OK" & Func.CountChar(",", sum1) > 2)
+                {
+                    KKA.kkaforma.SubTotal.Text = (Func.Val(sum1.Substring(3, sum1.IndexOfAny(",".ToCharArray(), 3) - 3)) / 100).ToString("F2").Replace(",", ".");
+                }
+                RunALL0.ShowKey("PREKYBA");
+
+                return true;
+            }
+
+            return false;
+        }
+
+        public static bool Kreditas()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F1";
+            _tempBool= Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Cekiais()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F2";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return(_tempBool);
+        }
+
+        public static bool Kortele()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F3";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Pay1()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F4";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Pay2()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F5";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Pay3()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F6";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Pay4()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F7";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool Valiuta()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F8";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool ValiutaLt()
+        {
+            bool _tempBool = false;
+            KKA.VirtualLastKey = "F9";
+            _tempBool = Grynais();
+            KKA.VirtualLastKey = "";
+            return (_tempBool);
+        }
+
+        public static bool F11_sumaValiuta()
+        {
+            if (KKA.LastKey == "F11")
+            {
+                string sum1 = KKA.pos.Cmdline(51, "00");
+
+                if (sum1.Substring(0, 2) == "OK" & Func.CountChar(",", sum1) > 2)
+                {
+                    decimal _subtot =
+                        Decimal.Round(Func.Val(sum1.Substring(3, sum1.IndexOfAny(",".ToCharArray(), 3) - 3))
+                        / 100, 2);
+
+
+                    decimal kiekSumoketa = Decimal.Round(Func.Val(KKA.KvGrynais) + Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele) + Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)+ Decimal.Round(Func.Val(KKA.ValiutaSum) * Func.Val(KKA.ValiutaKursas),2), 2);
+
+                   
+                  switch (KKA.TotaleurSum)
+                    {
+                        case "1":
+                            {
+
+                                string label40 = KKA.kalb[51];
+                                if (_subtot - kiekSumoketa <= 0)
+                                {
+                                    label40 = KKA.kalb[50];
+                                }
+                                KKA.kkaforma.SubTotal.Text = label40 + " " + ((_subtot - Decimal.Round(kiekSumoketa, 2)) / Func.Val(KKA.ValiutaKursas)).ToString("F2").Replace(",", ".") + KKA.Valiuta;
+                                if (KKA.kkaforma.SubTotal.Text.Length > 15)
+                                {
+                                    KKA.kkaforma.SubTotal.Text = ((_subtot - Decimal.Round(kiekSumoketa, 2)) / Func.Val(KKA.ValiutaKursas)).ToString("F2").Replace(",", ".") + KKA.Valiuta;
+                                }
+                                KKA.pos.Cmdline(47, KKA.kkaforma.SubTotal.Text);
+                                KKA.pos.Cmdline(35, "");
+                                KKA.TotaleurSum = "0";
+                                Application.DoEvents();
+                                return true;
+                            }
+                        case "0":
+                            {
+
+                                string label40 = KKA.kalb[51];
+                                if (_subtot - kiekSumoketa <= 0)
+                                {
+                                    label40 = KKA.kalb[50];
+                                }
+                                KKA.kkaforma.SubTotal.Text = label40 + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                                if (KKA.kkaforma.SubTotal.Text.Length > 15)
+                                {
+                                    KKA.kkaforma.SubTotal.Text = (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                                }
+                                KKA.pos.Cmdline(47, KKA.kkaforma.SubTotal.Text);
+                                KKA.pos.Cmdline(35, "");
+                                Application.DoEvents();
+                                KKA.TotaleurSum = "1";
+                                return true;
+                            }
+                    }
+                }
+            }
+            return false;
+
+        }
+        //----------------------------------------------------------------------
+    }
+}
