@@ -18,6 +18,8 @@ namespace KKA
             catch (Exception)
             {
                 FileFunc.LOGin("", "NOT FOUND FP500.DLL");
+                fp550 = Type.GetType(FileFunc.Value(Application.StartupPath + "\\kka.ini", "FP550="));
+                if (fp550 != null) myObjValue = Activator.CreateInstance(fp550);
 
             }
 

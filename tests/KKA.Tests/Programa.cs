@@ -1,0 +1,34 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace KKA.Tests
+{
+    // Starts the program as Main does, with no receipt buffer or day files left by an earlier test,
+    // and presses keys as the window passes them on.
+    public static class Programa
+    {
+        public static void Paleisti()
+        {
+            File.Delete(Path.Combine(Application.StartupPath, "buffer.txt"));
+            if (Directory.Exists(Path.Combine(Application.StartupPath, "DAT")))
+            {
+                Directory.Delete(Path.Combine(Application.StartupPath, "DAT"), true);
+            }
+            KKA.Paleisti();
+        }
+
+        public static void Spausti(string kodas, string raktas)
+        {
+            KKA.kkaforma.KODAS.Text = kodas;
+            KKA.kkaforma.Paspausta(raktas);
+        }
+
+        public static string Log
+        {
+            get { return KKA.kkaforma.LOG.Text; }
+        }
+    }
+}
