@@ -605,7 +605,7 @@ namespace KKA
                 string grazinama = "1";
                 if (kiekis.Length > 0)
                 {
-                    grazinama = kaina.Replace("*", "");
+                    grazinama = (double.Parse(kaina.Replace("*", "")) * -1).ToString();
                 }
                 if (val < double.Parse(grazinama.Replace("*", "")))
                 {
