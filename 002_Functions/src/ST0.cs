@@ -200,7 +200,7 @@ namespace KKA
                         / 100, 2);
 
                     string rr = "ER";
-                    decimal kiekSumoketa = Decimal.Round(Func.Val(KKA.KvGrynais)+Func.Val(KKA.ValiutaSum) +  Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele)+ Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)+ Decimal.Round(Func.Val(KKA.ValiutaSum) * Func.Val(KKA.ValiutaKursas),2), 2);
+                    decimal kiekSumoketa = Decimal.Round(Func.Val(KKA.KvGrynais) +  Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele)+ Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)+ Decimal.Round(Func.Val(KKA.ValiutaSum) * Func.Val(KKA.ValiutaKursas),2), 2);
 
 
                     string label40 = KKA.kalb[51];
