@@ -6,18 +6,23 @@ using Xunit;
 
 namespace KKA.Tests
 {
-    // Starts the program as Main does, with no receipt buffer or day files left by an earlier test,
+    // Starts the program as Main does (closing the window of the test before), with no receipt buffer or day files left by an earlier test,
     // and presses keys as the window passes them on.
     public static class Programa
     {
         public static void Paleisti()
         {
+            if (KKA.kkaforma != null)
+            {
+                KKA.kkaforma.Close();
+            }
             File.Delete(Path.Combine(Application.StartupPath, "buffer.txt"));
             if (Directory.Exists(Path.Combine(Application.StartupPath, "DAT")))
             {
                 Directory.Delete(Path.Combine(Application.StartupPath, "DAT"), true);
             }
             KKA.Paleisti();
+            KKA.kkaforma.Show();
         }
 
         public static void Spausti(string kodas, string raktas)

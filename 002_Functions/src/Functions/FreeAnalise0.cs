@@ -102,7 +102,7 @@ namespace KKA
 
 						}
 					}
-				if (Func.Val(KKA.FA_RangeFrom) > Func.Val(KKA.kkaforma.KODAS.Text))
+				if (KKA.kkaforma.KODAS.Text.Length == 4 & Func.Val(KKA.FA_RangeFrom) > Func.Val(KKA.kkaforma.KODAS.Text))
 					{
 					KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[34] + '\r' + '\n';
                     return true;
