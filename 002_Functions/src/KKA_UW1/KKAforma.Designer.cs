@@ -578,7 +578,7 @@ namespace KKA
             this.KeyPreview = true;
             this.Name = "KKAforma";
             this.Text = "KKA";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.KKAforma_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.KKAforma_FormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KKAforma_KeyDown);
             this.panel5.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -40,7 +40,7 @@ namespace KKA
             Paspausta(((Button)sender).Tag.ToString());
         }
 
-        private void KKAforma_FormClosed(object sender, FormClosedEventArgs e)
+        private void KKAforma_FormClosing(object sender, FormClosingEventArgs e)
         {
             KKA.pos.Close();
         }
