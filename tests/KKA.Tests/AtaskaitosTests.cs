@@ -12,13 +12,6 @@ namespace KKA.Tests
             Programa.Paleisti();
         }
 
-        static void Parduoti(string kaina)
-        {
-            Programa.Spausti(kaina, "F1");
-            Programa.Spausti("", "Space");
-            Programa.Spausti("20", "Space");
-        }
-
         static void Ataskaita(string raktas, string nuo, string iki)
         {
             Programa.Spausti("", raktas);
@@ -57,7 +50,7 @@ namespace KKA.Tests
         [Fact]
         public void Fiskalines_atminties_ataskaita_pagal_numerius()
         {
-            Parduoti("5");
+            Programa.Parduoti("5");
             Programa.Spausti("", "F11");
             Programa.Spausti("", "F2");
             Programa.Spausti("", "F2");
@@ -71,7 +64,7 @@ namespace KKA.Tests
         [Fact]
         public void Fiskalines_atminties_ataskaita_pagal_datas_per_menesi()
         {
-            Parduoti("7");
+            Programa.Parduoti("7");
             Programa.Spausti("", "F11");
             Programa.Spausti("", "F2");
             Ataskaita("F4", "150125", "010225");
@@ -150,7 +143,7 @@ namespace KKA.Tests
         [Fact]
         public void Elektroninis_zurnalas()
         {
-            Parduoti("12.50");
+            Programa.Parduoti("12.50");
             Programa.Spausti("", "F11");
             Programa.Spausti("", "F7");
             Assert.Equal("EKJ", KKA.kkaforma.CMDinfo.Tag);

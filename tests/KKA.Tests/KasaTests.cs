@@ -15,9 +15,7 @@ namespace KKA.Tests
         [Fact]
         public void Idejimas_ir_isemimas()
         {
-            Programa.Spausti("12.50", "F1");
-            Programa.Spausti("", "Space");
-            Programa.Spausti("20", "Space");
+            Programa.Parduoti("12.50");
             Programa.Spausti("", "F10");
             Assert.Equal("MONEY", KKA.kkaforma.CMDinfo.Tag);
 

@@ -42,7 +42,7 @@ namespace KKA.Tests
 
             Programa.Spausti("9999", "Return");
             Assert.EndsWith(KKA.kalb[142] + " (9999)\r\n", Programa.Log);
-            Assert.Equal(1, KKA.kvInfo.Prekes.Count);
+            Assert.Single(KKA.kvInfo.Prekes);
 
             string log = Programa.Log;
             Programa.Spausti("", "Return");

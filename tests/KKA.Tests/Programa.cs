@@ -31,6 +31,14 @@ namespace KKA.Tests
             KKA.kkaforma.Paspausta(raktas);
         }
 
+        // a department 1 sale paid with 20.00 in cash
+        public static void Parduoti(string kaina)
+        {
+            Spausti(kaina, "F1");
+            Spausti("", "Space");
+            Spausti("20", "Space");
+        }
+
         public static string Log
         {
             get { return KKA.kkaforma.LOG.Text; }
