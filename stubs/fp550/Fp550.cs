@@ -266,7 +266,7 @@ namespace fp550
             string rusis = p.Length > 0 && "EAGC".IndexOf(p[0]) >= 0 ? p.Substring(0, 1) : "";
             decimal suma = Sk(p.Substring(rusis.Length));
             decimal liko = Turima(rusis) + suma;
-            if (suma < 0 && liko < 0) return "ER";
+            if (suma < 0 && liko < 0 && (rusis == "" || rusis == "E")) return "ER";   // cash and currency are in the drawer; A, G, C are kept as sums
             stalcius[rusis] = liko;
             if (suma < 0) isimta -= suma; else ideta += suma;
             Spausdinti((suma < 0 ? "ISIMTA " : "IDETA ") + rusis + " " + Sk2(Math.Abs(suma)));

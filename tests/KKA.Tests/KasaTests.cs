@@ -46,6 +46,8 @@ namespace KKA.Tests
             Programa.Spausti("100", "F1");
             Assert.EndsWith("Suma stalčiuje • 0.00" + NL, Programa.Log);
             Assert.Contains("IŠĖMIMAS 100.00 • OK", Programa.Log);
+            Programa.Spausti("12", "F7");
+            Assert.EndsWith("GRĄŽINIMAS 12.00 • OK" + NL + "Suma stalčiuje • -12.00" + NL, Programa.Log);
         }
 
         [Fact]
