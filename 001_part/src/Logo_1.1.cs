@@ -21,6 +21,7 @@ namespace Logo
             {
                 System.IO.FileStream source = new System.IO.FileStream(failas, System.IO.FileMode.OpenOrCreate);
                 handle = source.SafeFileHandle.DangerousGetHandle();
+                source.SafeFileHandle.SetHandleAsInvalid();
                 source.Close();
             }
             catch (Exception)
@@ -61,7 +62,7 @@ namespace Logo
                     if (source.CanWrite)
                     {
                         source.Position = 0;
-                        source.Write(System.Text.Encoding.Default.GetBytes(didelis), 0, (int)didelis.Length);
+                        source.Write(System.Text.Encoding.Default.GetBytes(didelis), 0, System.Text.Encoding.Default.GetByteCount(didelis));
                         source.SetLength(source.Position);
                         rt = 1;
                     }
@@ -117,7 +118,7 @@ namespace Logo
                 if (source.CanWrite)
                 {
                     source.Position = source.Length;
-                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, System.Text.Encoding.Default.GetByteCount(INFO));
                 }
                 source.Close();
             }
@@ -144,7 +145,7 @@ namespace Logo
                 if (source.CanWrite)
                 {
                     source.Position = source.Length;
-                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, System.Text.Encoding.Default.GetByteCount(INFO));
                 }
                 source.Close();
             }
@@ -170,7 +171,7 @@ namespace Logo
                 if (source.CanWrite)
                 {
                     source.Position = source.Length;
-                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                    source.Write(System.Text.Encoding.Default.GetBytes(INFO), 0, System.Text.Encoding.Default.GetByteCount(INFO));
                 }
                 source.Close();
             }
@@ -488,7 +489,7 @@ namespace Logo
                                 BindingFlags.InvokeMethod,
                                 null,
                                 myObjValue,
-                                new object[] { })
+                                new object[] { TranzID })
                         .ToString();
         }
 
@@ -754,7 +755,7 @@ namespace Logo
                     kiek = Row.Length - kiek - 1;
                 }
 
-                decimal ret_val = decimal.Parse(Row) * Convert.ToDecimal(System.Math.Pow(0.1, kiek));
+                decimal ret_val = decimal.Parse(Row, System.Globalization.CultureInfo.InvariantCulture);
 
                 return ret_val;
             }

@@ -67,5 +67,25 @@ namespace KKA.Tests
             KKA.kkaforma.KKAforma_KeyDown(null, new KeyEventArgs(Keys.F1));
             Assert.Contains("Kodas 1 • 5.50 • OK", Programa.Log);
         }
+
+        [Fact]
+        public void Failo_funkcijos_raso_visus_baitus_ir_Val_skaito_trupmena()
+        {
+            string failas = Path.Combine(Application.StartupPath, "bandymas.ini");
+            File.WriteAllText(failas, "VARDAS=x\r\nKITAS=y\r\n");
+            Assert.Equal(1, FileFunc.SetValue(failas, "VARDAS=", "Šiaulių ąžuolas"));
+            Assert.Equal(1, Logo.FileFunc.SetValue(failas, "KITAS=", "žąsis"));
+            Assert.Equal("VARDAS=Šiaulių ąžuolas\r\nKITAS=žąsis\r\n", File.ReadAllText(failas, Encoding.Default));
+
+            File.Delete(failas);
+            FileFunc.LOGin(failas, "ryšys nutrūko");
+            Logo.FileFunc.Write(failas, "ūkis");
+            string[] eilutes = File.ReadAllLines(failas, Encoding.Default);
+            Assert.EndsWith("_ryšys nutrūko", eilutes[0]);
+            Assert.Equal("ūkis", eilutes[1]);
+            File.Delete(failas);
+
+            Assert.Equal(12.34m, Logo.Func.Val("12.34"));
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace KKA
             try {
                 FileStream T1 = new FileStream (failas, FileMode.OpenOrCreate );
                 ptr = T1.SafeFileHandle.DangerousGetHandle();
+                T1.SafeFileHandle.SetHandleAsInvalid();
                 T1.Close();
                 }
                 catch (System.Exception ) {
@@ -61,7 +62,7 @@ namespace KKA
                        if (fs.CanWrite)
                            {
                            fs.Position = 0;
-                           fs.Write(Encoding.Default.GetBytes(FailoTEKSTAS), 0, FailoTEKSTAS.Length);
+                           fs.Write(Encoding.Default.GetBytes(FailoTEKSTAS), 0, Encoding.Default.GetByteCount(FailoTEKSTAS));
                            fs.SetLength(fs.Position);
                            Response = 1;
                            }
@@ -151,7 +152,7 @@ namespace KKA
             if (T.CanWrite)
                 {
                 T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
             T.Close();
             }
@@ -176,7 +177,7 @@ namespace KKA
             if (T.CanWrite)
                 {
                 T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
             T.Close();
             }
@@ -200,7 +201,7 @@ namespace KKA
             if (T.CanWrite)
                 {
                 T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, INFO.Length);
+                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
             T.Close();
             }
