@@ -1,4 +1,7 @@
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +67,30 @@ namespace KKA.Tests
         }
 
         [Fact]
+        public void Storno_trupmeninio_kiekio_kai_kablelio_kultura()
+        {
+            CultureInfo buvo = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("lt-LT");
+            try
+            {
+                Programa.Spausti("1.5*1001", "Return");
+                Programa.Spausti("-1.5*1001", "Return");
+                Assert.Matches(@"PIENAS +-1\.80 A", KKA.kkaforma.Kvitas.Text);
+
+                Programa.Spausti("1.5*2.00", "F1");
+                Programa.Spausti("-1.5*2.00", "F1");
+                Assert.Equal("0.00", KKA.kkaforma.SubTotal.Text);
+
+                Programa.Spausti("1.5*-2.00", "F1");
+                Assert.Equal("-1.5", KKA.kvInfo.Prekes.Last().Saleqty);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = buvo;
+            }
+        }
+
+        [Fact]
         public void Storno_daugiau_nei_parduota_draudziamas()
         {
             Programa.Spausti("-2*5.00", "F3");
@@ -107,6 +134,12 @@ namespace KKA.Tests
             Programa.Spausti("150", "Next");
             Assert.EndsWith(KKA.kalb[127] + "\r\n", Programa.Log);
             Assert.Equal("0.00", KKA.NuolaidaPrekei);
+
+            Programa.Spausti("-150", "Next");
+            Assert.EndsWith(KKA.kalb[120] + " • -100.00\r\n", Programa.Log);
+            Programa.Spausti("4", "F2");
+            Assert.Matches(@"NUOLAIDA +-100\.00% +-4\.00", KKA.kkaforma.Kvitas.Text);
+            Assert.Equal("0.00", KKA.kkaforma.SubTotal.Text);
         }
 
         [Fact]

@@ -118,7 +118,7 @@ namespace KKA
 		{
             try
             {
-			string S = Row;
+			string S = "";
 			for (int i=1; i<=qty;i++)
 				{
 				S = S + Row;

@@ -38,9 +38,9 @@ namespace KKA
                 {
                     var preke = from x in KKA.kvInfo.Prekes
                                 where x.Kodas == pluNr
-                                select Double.Parse(x.Saleqty);
+                                select Double.Parse(x.Saleqty, System.Globalization.CultureInfo.InvariantCulture);
                     double val = preke.Sum();
-                    if (val < double.Parse(kiekis) * -1)
+                    if (val < double.Parse(kiekis, System.Globalization.CultureInfo.InvariantCulture) * -1)
                     {
                         KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[16] + " " + pluNr + ". " + KKA.kalb[143] + '\r' + '\n';
                         return true;
@@ -336,7 +336,7 @@ namespace KKA
                     KKA.NuolaidaPrekei = "-" + Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
                     if (Func.Val(KKA.NuolaidaPrekei) < -100)
                     {
-                        KKA.NuolaidaPrekei = "100.00";
+                        KKA.NuolaidaPrekei = "-100.00";
                     }
 
 
@@ -487,7 +487,7 @@ namespace KKA
                     if (KKA.kalb[9].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[9].Substring(0, KKA.kalb[9].Length);
+                        prekPav = KKA.kalb[9].Substring(0, square);
                     }
                     else
                     {
@@ -499,7 +499,7 @@ namespace KKA
                     if (KKA.kalb[10].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[10].Substring(0, KKA.kalb[10].Length);
+                        prekPav = KKA.kalb[10].Substring(0, square);
                     }
                     else
                     {
@@ -511,7 +511,7 @@ namespace KKA
                     if (KKA.kalb[11].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[11].Substring(0, KKA.kalb[11].Length);
+                        prekPav = KKA.kalb[11].Substring(0, square);
                     }
                     else
                     {
@@ -523,7 +523,7 @@ namespace KKA
                     if (KKA.kalb[12].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[12].Substring(0, KKA.kalb[12].Length);
+                        prekPav = KKA.kalb[12].Substring(0, square);
                     }
                     else
                     {
@@ -535,7 +535,7 @@ namespace KKA
                     if (KKA.kalb[13].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[13].Substring(0, KKA.kalb[13].Length);
+                        prekPav = KKA.kalb[13].Substring(0, square);
                     }
                     else
                     {
@@ -547,7 +547,7 @@ namespace KKA
                     if (KKA.kalb[14].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[14].Substring(0, KKA.kalb[14].Length);
+                        prekPav = KKA.kalb[14].Substring(0, square);
                     }
                     else
                     {
@@ -559,7 +559,7 @@ namespace KKA
                     if (KKA.kalb[146].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[146].Substring(0, KKA.kalb[146].Length);
+                        prekPav = KKA.kalb[146].Substring(0, square);
                     }
                     else
                     {
@@ -571,7 +571,7 @@ namespace KKA
                     if (KKA.kalb[147].Length > 25)
                     {
                         square = 25;
-                        prekPav = KKA.kalb[147].Substring(0, KKA.kalb[147].Length);
+                        prekPav = KKA.kalb[147].Substring(0, square);
                     }
                     else
                     {
@@ -600,14 +600,14 @@ namespace KKA
                 pluNr = Skyrius;
                 var parduota = from x in KKA.kvInfo.Prekes
                                where x.Kodas == pluNr
-                               select Double.Parse(x.Saleqty);
+                               select Double.Parse(x.Saleqty, System.Globalization.CultureInfo.InvariantCulture);
                 double val = parduota.Sum();
                 string grazinama = "1";
                 if (kiekis.Length > 0)
                 {
-                    grazinama = (double.Parse(kaina.Replace("*", "")) * -1).ToString();
+                    grazinama = (double.Parse(kaina.Replace("*", ""), System.Globalization.CultureInfo.InvariantCulture) * -1).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
-                if (val < double.Parse(grazinama.Replace("*", "")))
+                if (val < double.Parse(grazinama.Replace("*", ""), System.Globalization.CultureInfo.InvariantCulture))
                 {
                     KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[16] + " " + pluNr + ". " + KKA.kalb[143] + '\r' + '\n';
                     KKA.kkaforma.KODAS.Text = "";
@@ -728,7 +728,7 @@ namespace KKA
                 {
                     if (Func.Val(gr) < 0 && Func.Val(kaina) > 0)
                     {
-                        kaina = (Double.Parse(kaina.Replace("*", "")) * -1).ToString();
+                        kaina = (Double.Parse(kaina.Replace("*", ""), System.Globalization.CultureInfo.InvariantCulture) * -1).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     KKA.kvInfo.Prekes.Add(new SalePlu(Skyrius, gr, kaina, pardiko, prekPav));
                 }
