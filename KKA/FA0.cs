@@ -114,7 +114,7 @@ namespace KKA
 					KKA.FA_RangeTo = KKA.kkaforma.KODAS.Text;
 					KKA.kkaforma.CMDinfo.Text = KKA.kalb[27];
 					Application.DoEvents();
-                    string F = "ER";
+                    string F;
                     switch (KKA.FA_Type)
                         {
                         case "SUMINE":

@@ -50,15 +50,13 @@ namespace KKA
                 FileStream fs = new FileStream(FAILAS, FileMode.Open);
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, (int)fs.Length);
-                string Pabaiga = PLACE;
-                string SRT = Pabaiga + VALUE;
                 string FailoTEKSTAS = Encoding.Default.GetString(bytes);
-                if (FailoTEKSTAS.IndexOf(Pabaiga) != -1)
+                if (FailoTEKSTAS.IndexOf(PLACE) != -1)
                    {
-                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) != -1)
+                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) != -1)
                        {
-                       string T = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(Pabaiga), FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) - FailoTEKSTAS.IndexOf(Pabaiga));
-                       FailoTEKSTAS = FailoTEKSTAS.Replace(T, SRT);
+                       string T = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(PLACE), FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) - FailoTEKSTAS.IndexOf(PLACE));
+                       FailoTEKSTAS = FailoTEKSTAS.Replace(T, PLACE + VALUE);
                        if (fs.CanWrite)
                            {
                            fs.Position = 0;
@@ -86,14 +84,12 @@ namespace KKA
                 FileStream fs = new FileStream(FAILAS, FileMode.Open);
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, (int)fs.Length);
-                string Pabaiga = PLACE;
-                string SRT = "";
                 string FailoTEKSTAS = Encoding.Default.GetString(bytes);
-                if (FailoTEKSTAS.IndexOf(Pabaiga) != -1)
+                if (FailoTEKSTAS.IndexOf(PLACE) != -1)
                    {
-                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) != -1)
+                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) != -1)
                        {
-                       Response = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(Pabaiga) + PLACE.Length, FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) - FailoTEKSTAS.IndexOf(Pabaiga) - PLACE.Length);
+                       Response = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(PLACE) + PLACE.Length, FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) - FailoTEKSTAS.IndexOf(PLACE) - PLACE.Length);
                        }
                    }
                 fs.Close();
@@ -118,14 +114,12 @@ namespace KKA
                 FileStream fs = new FileStream(FAILAS, FileMode.Open);
                 byte[] bytes = new byte[fs.Length];
                 fs.Read(bytes, 0, (int)fs.Length);
-                string Pabaiga = StandartTXT;
-                string SRT = "";
                 string FailoTEKSTAS = Encoding.Default.GetString(bytes);
-                if (FailoTEKSTAS.IndexOf(Pabaiga) != -1)
+                if (FailoTEKSTAS.IndexOf(StandartTXT) != -1)
                    {
-                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) != -1)
+                   if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(StandartTXT)) != -1)
                        {
-                       Response = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(Pabaiga) + StandartTXT.Length, FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(Pabaiga)) - FailoTEKSTAS.IndexOf(Pabaiga) - StandartTXT.Length);
+                       Response = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(StandartTXT) + StandartTXT.Length, FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(StandartTXT)) - FailoTEKSTAS.IndexOf(StandartTXT) - StandartTXT.Length);
                        }
                    }
                 fs.Close();
@@ -221,7 +215,7 @@ public static string GetCrc32(string kelias) {
  			uint value = i;
  			for (uint j = 8; j > 0; j--) {
  				if ((value & 1) == 1) {
- 					value = (uint)((value >> 1) ^ MAGIC32);
+ 					value = (value >> 1) ^ MAGIC32;
 				}
  				else {
  					value >>= 1;
@@ -230,24 +224,23 @@ public static string GetCrc32(string kelias) {
  			table[i] = value;
 		}
     	
-        FileStream FailoTEKSTAS;
-        System.IO.Stream fileStream = FailoTEKSTAS = new FileStream(kelias, FileMode.Open, FileAccess.Read, FileShare.Read);
+        FileStream fileStream = new FileStream(kelias, FileMode.Open, FileAccess.Read, FileShare.Read);
 	    uint CRC32CheckSum = 0xffffffff;
 
-	    byte[] readBytes = new byte[FailoTEKSTAS.Length];
-	    int countR = (int)FailoTEKSTAS.Length;
+	    byte[] readBytes = new byte[fileStream.Length];
+	    int countR = (int)fileStream.Length;
 
 	    int offset = fileStream.Read(readBytes, 0, countR);
 	    while (offset > 0) {
 		    for (int loop = 0; loop < offset; loop++) {
-			    CRC32CheckSum = (uint)((CRC32CheckSum >> 8) ^ table[(readBytes[loop] ^ CRC32CheckSum) & 0xff]);
+			    CRC32CheckSum = (CRC32CheckSum >> 8) ^ table[(readBytes[loop] ^ CRC32CheckSum) & 0xff];
 		    }
 	    offset = fileStream.Read(readBytes, 0, countR);
         }
 		
     uint end = ~CRC32CheckSum;
  		string CRC32Result = string.Format("{0:X8}",end);
-        FailoTEKSTAS.Close();
+        fileStream.Close();
         return CRC32Result;
 	}
 
@@ -278,7 +271,7 @@ public static string GetCrc32(string kelias) {
                 {
                     if (Convert.ToBoolean(crc & 0x00000001))
                     {
-                        crc = (int)((crc >> 1) ^ poly);
+                        crc = (crc >> 1) ^ poly;
                     }
                     else
                     {

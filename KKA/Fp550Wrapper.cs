@@ -183,7 +183,7 @@ namespace KKA
 
         public string BankasSale(long TranzakcijosID, string korteles_takelis, decimal mokama_suma, decimal pinigu_isemimo_suma, string cTipas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -215,7 +215,7 @@ namespace KKA
 
         public string BankasReceipt(long TranzID, string Bankas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -235,7 +235,7 @@ namespace KKA
 
         public string BankasReversal( long TranzID,string bankas,decimal suma)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -255,7 +255,7 @@ namespace KKA
 
         public string BankasReceiptInfo(long TranzID, int param, string Bankas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -276,7 +276,7 @@ namespace KKA
 
         public string BankasReceiptInfoPrint(long TranzID, int param, string Bankas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -296,7 +296,7 @@ namespace KKA
 
         public string BankasReconcilation(string dienos_suma, string void_suma, string bankas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -316,7 +316,7 @@ namespace KKA
 
         public string BankasSum(long TranzID, string Bank)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -336,7 +336,7 @@ namespace KKA
 
         public string AutoDisplay(string cTekstas, decimal nLaikas)
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";
@@ -356,7 +356,7 @@ namespace KKA
 
         public string AutoDisplayExit()
         {
-            object c = new object();
+            object c;
             if (fp550 == null)
             {
                 return "NO";

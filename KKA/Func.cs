@@ -102,12 +102,7 @@ namespace KKA
                 if (Func.isDigit(Row) == 0) return 0;
 			if ( Func.IndexChar(".",1,Row) == 0 ) Row = "0" + Row;
 			if ( Func.CountChar(".",Row) == 0 ) Row = Row + ".";
-			int i = Func.IndexChar(".",1,Row);
-			if (i > 0) i = Row.Length - i - 1;
-
-                decimal d = System.Convert.ToDecimal(Row.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
-
-                return d;
+                return System.Convert.ToDecimal(Row, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (System.Exception ) {
                     return 0;

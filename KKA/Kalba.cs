@@ -143,7 +143,6 @@ namespace KKA
                 KKA.kalb[119] = CutTXT(119,"NUOLAIDA");
                 KKA.kalb[120] = CutTXT(120,"Nuolaida % prekei");
                 KKA.kalb[121] = CutTXT(121,"Antkainis % prekei");
-                KKA.kalb[121] = CutTXT(121,"Antkainis % prekei");
                 KKA.kalb[122] = CutTXT(122,"ANTKAINIS po sumos");
                 KKA.kalb[123] = CutTXT(123,"NUOLAIDA po sumos");
                 KKA.kalb[124] = CutTXT(124,"TARPINĖ SUMA");

@@ -32,8 +32,7 @@ namespace KKA
                     return true;
                 }
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "-" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "-" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -77,8 +76,7 @@ namespace KKA
 
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -122,8 +120,7 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "E-" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "E-" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -167,8 +164,7 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "E" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "E" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -212,8 +208,7 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "A-" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "A-" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -255,8 +250,7 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "A" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "A" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -300,8 +294,7 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "G-" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "G-" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";
@@ -346,8 +339,7 @@ namespace KKA
 
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = "ER";
-                testi = KKA.pos.Cmdline(70, "C" + KKA.kkaforma.KODAS.Text);
+                string testi = KKA.pos.Cmdline(70, "C" + KKA.kkaforma.KODAS.Text);
                 if (testi.Length < 2)
                 {
                     testi = "ER";

@@ -418,9 +418,7 @@ namespace KKA
         {
             if (KKA.LastKey == "Up")
             {
-                string Result = "ER";
-
-                Result = KKA.pos.Cmdline(44, "1");
+                KKA.pos.Cmdline(44, "1");
 
                 return true;
             }

@@ -25,8 +25,7 @@ namespace KKA
                 KKA.LastKey = "0";
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[27];
                 Application.DoEvents();
-                String reply = "ER";
-                reply = KKA.pos.Cmdline(69, "2");
+                String reply = KKA.pos.Cmdline(69, "2");
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[20] + " • "+reply.Substring(0,2)+"\r\n";
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[19];
                 return true;
@@ -43,8 +42,7 @@ namespace KKA
             {
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[22];
                 Application.DoEvents();
-                String reply = "ER";
-                reply = KKA.pos.Cmdline(69, "0");
+                String reply = KKA.pos.Cmdline(69, "0");
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[21] + " • " + reply.Substring(0, 2) + "\r\n";
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[19];
                 return true;
@@ -61,8 +59,7 @@ namespace KKA
             {
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[23];
                 Application.DoEvents();
-                String reply = "ER";
-                reply = KKA.pos.Cmdline(71, "");
+                String reply = KKA.pos.Cmdline(71, "");
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[24] + " • " + reply.Substring(0, 2) + "\r\n";
                 KKA.kkaforma.CMDinfo.Text = KKA.kalb[19];
                 return true;
@@ -135,7 +132,6 @@ namespace KKA
                 KKA.kkaforma.Kvitas.Enabled = true;
                 KKA.kkaforma.Kvitas.Font = new Font("Courier New", 8);
                 RunALL0.ShowKey("EKJ");
-                String reply = "ER";
                 int i = 0;
                 int reqnr = 118;
                 if (KKA.postype == "FP-2000" || KKA.postype == "PS-3100")
@@ -143,7 +139,7 @@ namespace KKA
                     reqnr = 120;
                 }
 
-                reply = KKA.pos.Cmdline(reqnr, "F");
+                String reply = KKA.pos.Cmdline(reqnr, "F");
 
                 if (reply.StartsWith("OK,P") || reply.StartsWith("ER,P"))
                 {

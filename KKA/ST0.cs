@@ -427,83 +427,74 @@ namespace KKA
 
         public static bool Kreditas()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F1";
-            _tempBool= Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Cekiais()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F2";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return(_tempBool);
+            return atlikta;
         }
 
         public static bool Kortele()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F3";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Pay1()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F4";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Pay2()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F5";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Pay3()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F6";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Pay4()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F7";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool Valiuta()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F8";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool ValiutaLt()
         {
-            bool _tempBool = false;
             KKA.VirtualLastKey = "F9";
-            _tempBool = Grynais();
+            bool atlikta = Grynais();
             KKA.VirtualLastKey = "";
-            return (_tempBool);
+            return atlikta;
         }
 
         public static bool F11_sumaValiuta()

@@ -40,7 +40,7 @@ public class Statusas {
 		else {
 			KKA.kkaforma.checkBox4.Checked = false;
 		}
-		if(FileFunc.Value(Application.StartupPath + @"\" + "kka.ini", "FB_DISPLAY_ON=") == "1") {
+		if(FileFunc.Value(Application.StartupPath + "\\kka.ini", "FB_DISPLAY_ON=") == "1") {
 			KKA.kkaforma.checkBox4.Checked = false;
 		}
 		KKA.kkaforma.checkBox5.Text = KKA.kalb[62];
@@ -376,7 +376,6 @@ public class Statusas {
 				case "1" :
 					KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[109] + " • " +
 						KKA.kkaforma.KODAS.Text.Trim() + "\r\n";
-					nn = "ER";
 					
 					// replace special symbols with tab and LF
 					

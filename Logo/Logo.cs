@@ -218,8 +218,8 @@ namespace Logo
             
             uint crc = 0xFFFFFFFF;
             
-            byte[] buffer = new byte[((FileStream)stream).Length];
-            int byteCount = (int)((FileStream)stream).Length; /* Read block size */
+            byte[] buffer = new byte[stream.Length];
+            int byteCount = (int)stream.Length; /* Read block size */
             int bytesRead;
 
             while ((bytesRead = stream.Read(buffer, 0, byteCount)) > 0)
@@ -464,7 +464,7 @@ namespace Logo
 
         public string BankasSale(Int64 TranzakcijosID, string korteles_takelis, decimal mokama_suma,  decimal pinigu_isemimo_suma, string cTipas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -495,7 +495,7 @@ namespace Logo
 
         public string BankasReceipt(Int64 TranzID, string Bankas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -513,7 +513,7 @@ namespace Logo
 
         public string BankasReversal(Int64 TranzID, string bankas, decimal suma)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -531,7 +531,7 @@ namespace Logo
 
         public string BankasReceiptInfo(Int64 TranzID, Int32 param, string Bankas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -549,7 +549,7 @@ namespace Logo
 
         public string BankasReceiptInfoPrint(Int64 TranzID, Int32 param, string Bankas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -567,7 +567,7 @@ namespace Logo
 
         public string BankasReconcilation(string dienos_suma, string void_suma, string bankas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -585,7 +585,7 @@ namespace Logo
 
         public string BankasSum(Int64 TranzID, string Bank)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -603,7 +603,7 @@ namespace Logo
 
         public string AutoDisplay(string cTekstas, decimal nLaikas)
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -621,7 +621,7 @@ namespace Logo
 
         public string AutoDisplayExit()
         {
-            Object ret_val = new Object();
+            Object ret_val;
             if (fp550 == null) return "NO";
             try
             {
@@ -749,15 +749,7 @@ namespace Logo
                     Row = Row + ".";
                 }
 
-                int kiek = IndexChar(".", 1, Row);
-                if (kiek > 0)
-                {
-                    kiek = Row.Length - kiek - 1;
-                }
-
-                decimal ret_val = decimal.Parse(Row, System.Globalization.CultureInfo.InvariantCulture);
-
-                return ret_val;
+                return decimal.Parse(Row, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
