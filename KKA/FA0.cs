@@ -114,31 +114,31 @@ namespace KKA
 					KKA.FA_RangeTo = KKA.kkaforma.KODAS.Text;
 					KKA.kkaforma.CMDinfo.Text = KKA.kalb[27];
 					Application.DoEvents();
-                    string F;
+                    string atsakymas;
                     switch (KKA.FA_Type)
                         {
                         case "SUMINE":
                             if ( KKA.FA_RangeFrom.Length == 4 )
                                {
-                               F = KKA.pos.Cmdline(95, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
-                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + F.Substring(0, 2)  + '\r' + '\n';
+                               atsakymas = KKA.pos.Cmdline(95, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
+                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + atsakymas.Substring(0, 2)  + '\r' + '\n';
                               }
                            else
                                {
-                               F = KKA.pos.Cmdline(79, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
-                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + F.Substring(0, 2) + '\r' + '\n';
+                               atsakymas = KKA.pos.Cmdline(79, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
+                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + atsakymas.Substring(0, 2) + '\r' + '\n';
                                }
                             break;
                         case "ISSAMI":
                            if ( KKA.FA_RangeFrom.Length == 6 )
                                {
-                               F = KKA.pos.Cmdline(94, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
-                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + F.Substring(0, 2)  + '\r' + '\n';
+                               atsakymas = KKA.pos.Cmdline(94, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
+                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + atsakymas.Substring(0, 2)  + '\r' + '\n';
                               }
                            else
                                { 
-                               F = KKA.pos.Cmdline(73, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
-                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + F.Substring(0, 2) + '\r' + '\n';
+                               atsakymas = KKA.pos.Cmdline(73, KKA.FA_RangeFrom + "," + KKA.FA_RangeTo);
+                               KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[26] + " • " + atsakymas.Substring(0, 2) + '\r' + '\n';
                                }
                             break;
                         default:

@@ -18,10 +18,10 @@ namespace KKA
         {
             IntPtr ptr;
             try {
-                FileStream T1 = new FileStream (failas, FileMode.OpenOrCreate );
-                ptr = T1.SafeFileHandle.DangerousGetHandle();
-                T1.SafeFileHandle.SetHandleAsInvalid();
-                T1.Close();
+                FileStream fs = new FileStream (failas, FileMode.OpenOrCreate );
+                ptr = fs.SafeFileHandle.DangerousGetHandle();
+                fs.SafeFileHandle.SetHandleAsInvalid();
+                fs.Close();
                 }
                 catch (System.Exception ) {
                     return -1;
@@ -55,8 +55,8 @@ namespace KKA
                    {
                    if (FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) != -1)
                        {
-                       string T = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(PLACE), FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) - FailoTEKSTAS.IndexOf(PLACE));
-                       FailoTEKSTAS = FailoTEKSTAS.Replace(T, PLACE + VALUE);
+                       string eilute = FailoTEKSTAS.Substring(FailoTEKSTAS.IndexOf(PLACE), FailoTEKSTAS.IndexOf('\r', FailoTEKSTAS.IndexOf(PLACE)) - FailoTEKSTAS.IndexOf(PLACE));
+                       FailoTEKSTAS = FailoTEKSTAS.Replace(eilute, PLACE + VALUE);
                        if (fs.CanWrite)
                            {
                            fs.Position = 0;
@@ -142,13 +142,13 @@ namespace KKA
 		        {
                 FAILAS = app_path + @"\analise.txt";
 		        }
-            FileStream T = new FileStream(FAILAS, FileMode.OpenOrCreate);
-            if (T.CanWrite)
+            FileStream fs = new FileStream(FAILAS, FileMode.OpenOrCreate);
+            if (fs.CanWrite)
                 {
-                T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
+                fs.Position = (int)fs.Length;
+                fs.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
-            T.Close();
+            fs.Close();
             }
             catch (System.Exception ) {
                 return -1;
@@ -167,13 +167,13 @@ namespace KKA
 		        {
                 FAILAS = app_path + @"\analise.txt";
 		        }
-            FileStream T = new FileStream(FAILAS, FileMode.OpenOrCreate);
-            if (T.CanWrite)
+            FileStream fs = new FileStream(FAILAS, FileMode.OpenOrCreate);
+            if (fs.CanWrite)
                 {
-                T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
+                fs.Position = (int)fs.Length;
+                fs.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
-            T.Close();
+            fs.Close();
             }
             catch (System.Exception ) {
                 return -1;
@@ -191,13 +191,13 @@ namespace KKA
 		        {
                 FAILAS = app_path + @"\analise.txt";
 		        }
-            FileStream T = new FileStream(FAILAS, FileMode.OpenOrCreate);
-            if (T.CanWrite)
+            FileStream fs = new FileStream(FAILAS, FileMode.OpenOrCreate);
+            if (fs.CanWrite)
                 {
-                T.Position = (int)T.Length;
-                T.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
+                fs.Position = (int)fs.Length;
+                fs.Write(Encoding.Default.GetBytes(INFO), 0, Encoding.Default.GetByteCount(INFO));
                 }
-            T.Close();
+            fs.Close();
             }
             catch (System.Exception ) {
                 return -1;
@@ -230,12 +230,12 @@ public static string GetCrc32(string kelias) {
 	    byte[] readBytes = new byte[fileStream.Length];
 	    int countR = (int)fileStream.Length;
 
-	    int offset = fileStream.Read(readBytes, 0, countR);
-	    while (offset > 0) {
-		    for (int loop = 0; loop < offset; loop++) {
+	    int bytesRead = fileStream.Read(readBytes, 0, countR);
+	    while (bytesRead > 0) {
+		    for (int loop = 0; loop < bytesRead; loop++) {
 			    CRC32CheckSum = (CRC32CheckSum >> 8) ^ table[(readBytes[loop] ^ CRC32CheckSum) & 0xff];
 		    }
-	    offset = fileStream.Read(readBytes, 0, countR);
+	    bytesRead = fileStream.Read(readBytes, 0, countR);
         }
 		
     uint end = ~CRC32CheckSum;

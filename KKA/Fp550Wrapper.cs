@@ -183,23 +183,23 @@ namespace KKA
 
         public string BankasSale(long TranzakcijosID, string korteles_takelis, decimal mokama_suma, decimal pinigu_isemimo_suma, string cTipas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasSale",
+                atsakymas = fp550.InvokeMember("BankasSale",
                 System.Reflection.BindingFlags.InvokeMethod, null,
                 myObjValue, new object[] { TranzakcijosID, korteles_takelis, mokama_suma, pinigu_isemimo_suma, cTipas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
 
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasStan(string TranzID)
@@ -215,163 +215,163 @@ namespace KKA
 
         public string BankasReceipt(long TranzID, string Bankas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasReceipt",
+                atsakymas = fp550.InvokeMember("BankasReceipt",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                             myObjValue, new object[] { TranzID, Bankas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasReversal( long TranzID,string bankas,decimal suma)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasReversal",
+                atsakymas = fp550.InvokeMember("BankasReversal",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                             myObjValue, new object[] { TranzID, bankas, suma});
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasReceiptInfo(long TranzID, int param, string Bankas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasReceiptInfo",
+                atsakymas = fp550.InvokeMember("BankasReceiptInfo",
                             System.Reflection.BindingFlags.InvokeMethod, null,
                             myObjValue, new object[] { TranzID, param, Bankas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
 
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasReceiptInfoPrint(long TranzID, int param, string Bankas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasReceiptInfoPrint",
+                atsakymas = fp550.InvokeMember("BankasReceiptInfoPrint",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                            myObjValue, new object[] { TranzID, param, Bankas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasReconcilation(string dienos_suma, string void_suma, string bankas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasReconcilation",
+                atsakymas = fp550.InvokeMember("BankasReconcilation",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                            myObjValue, new object[] { dienos_suma, void_suma, bankas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string BankasSum(long TranzID, string Bank)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("BankasSum",
+                atsakymas = fp550.InvokeMember("BankasSum",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                            myObjValue, new object[] { TranzID ,Bank});
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string AutoDisplay(string cTekstas, decimal nLaikas)
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("AutoDisplay",
+                atsakymas = fp550.InvokeMember("AutoDisplay",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                            myObjValue, new object[] { cTekstas, nLaikas });
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
 
         public string AutoDisplayExit()
         {
-            object c;
+            object atsakymas;
             if (fp550 == null)
             {
                 return "NO";
             }
             try
             {
-                c = fp550.InvokeMember("AutoDisplayExit",
+                atsakymas = fp550.InvokeMember("AutoDisplayExit",
                            System.Reflection.BindingFlags.InvokeMethod, null,
                            myObjValue, new object[] {});
             }
             catch (Exception)
             {
-                c = "ER";
+                atsakymas = "ER";
             }
-            return c.ToString();
+            return atsakymas.ToString();
         }
     }
 }

@@ -67,10 +67,10 @@ namespace KKA
             }
             RunALL0.ShowKey("PREKYBA");
             kkaforma.SubTotal.Text = "0.00";
-            string NumeratoriusAA = pos.Cmdline(113, "");
-            if (NumeratoriusAA.StartsWith("OK"))
+            string Numeratorius = pos.Cmdline(113, "");
+            if (Numeratorius.StartsWith("OK"))
             {
-                kkaforma.KvitoUP.Text = kalb[37] + " • " + (Func.Val(NumeratoriusAA.Substring(3, NumeratoriusAA.Length - 3)) + 1).ToString() + " • ";
+                kkaforma.KvitoUP.Text = kalb[37] + " • " + (Func.Val(Numeratorius.Substring(3, Numeratorius.Length - 3)) + 1).ToString() + " • ";
             }
             else
             {

@@ -32,18 +32,18 @@ namespace KKA
                     return true;
                 }
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "-" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "-" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[132] + " " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[132] + " " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -76,18 +76,18 @@ namespace KKA
 
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[133] + " " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[133] + " " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -120,18 +120,18 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "E-" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "E-" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[132] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[132] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + "[" + KKA.Valiuta + "]  • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -164,18 +164,18 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "E" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "E" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[133] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[133] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + "[" + KKA.Valiuta + "]  • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -208,18 +208,18 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "A-" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "A-" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[139] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[139] + "[" + KKA.Valiuta + "] " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -250,18 +250,18 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "A" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "A" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[138] + " " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[138] + " " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -294,18 +294,18 @@ namespace KKA
                 }
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "G-" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "G-" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
 
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[141] + " " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[141] + " " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;
@@ -339,18 +339,18 @@ namespace KKA
 
 
                 KKA.kkaforma.KODAS.Text = Func.Val(KKA.kkaforma.KODAS.Text).ToString("F2").Replace(",", ".");
-                string testi = KKA.pos.Cmdline(70, "C" + KKA.kkaforma.KODAS.Text);
-                if (testi.Length < 2)
+                string atsakymas = KKA.pos.Cmdline(70, "C" + KKA.kkaforma.KODAS.Text);
+                if (atsakymas.Length < 2)
                 {
-                    testi = "ER";
+                    atsakymas = "ER";
                 }
 
                 string liko = "0.00";
-                if (testi.Length > 5 && Func.CountChar(",", testi) == 4)
+                if (atsakymas.Length > 5 && Func.CountChar(",", atsakymas) == 4)
                 {
-                    liko = (Func.Val(testi.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
+                    liko = (Func.Val(atsakymas.Substring(5, 13)) / 100M).ToString("F2").Replace(",", ".");
                 }
-                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[148] + " " + KKA.kkaforma.KODAS.Text + " • " + testi.Substring(0, 2) + Environment.NewLine;
+                KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[148] + " " + KKA.kkaforma.KODAS.Text + " • " + atsakymas.Substring(0, 2) + Environment.NewLine;
                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[137] + " • " + liko + Environment.NewLine;
                 KKA.kkaforma.KODAS.Text = "";
                 return true;

@@ -36,10 +36,10 @@ namespace KKA
                 PREKYBA0.pluNr = pluNr;
                 if (kiekis.StartsWith("-"))
                 {
-                    var preke = from x in KKA.kvInfo.Prekes
+                    var parduota = from x in KKA.kvInfo.Prekes
                                 where x.Kodas == pluNr
                                 select Double.Parse(x.Saleqty, System.Globalization.CultureInfo.InvariantCulture);
-                    double val = preke.Sum();
+                    double val = parduota.Sum();
                     if (val < double.Parse(kiekis, System.Globalization.CultureInfo.InvariantCulture) * -1)
                     {
                         KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[16] + " " + pluNr + ". " + KKA.kalb[143] + '\r' + '\n';
@@ -138,10 +138,10 @@ namespace KKA
                         KKA.pos.Cmdline(35, "");
                         KKA.kvInfo = new BON();
                     }
-                    string NumeratoriusAA = KKA.pos.Cmdline(113, "");
-                    if (NumeratoriusAA.StartsWith("OK"))
+                    string Numeratorius = KKA.pos.Cmdline(113, "");
+                    if (Numeratorius.StartsWith("OK"))
                     {
-                        KKA.kkaforma.KvitoUP.Text = KKA.kalb[37] + " • " + (Func.Val(NumeratoriusAA.Substring(3, NumeratoriusAA.Length - 3)) + 1).ToString() + " • ";
+                        KKA.kkaforma.KvitoUP.Text = KKA.kalb[37] + " • " + (Func.Val(Numeratorius.Substring(3, Numeratorius.Length - 3)) + 1).ToString() + " • ";
                     }
                     else
                     {
@@ -477,103 +477,103 @@ namespace KKA
                 return true;
             }
             if (kiekis.Length != 0) { kiekis = "*" + kiekis; }
-            int square = 25;
+            int ilgis = 25;
             string prekPav = "";
             switch (Skyrius)
             {
                 case "1":
                     if (KKA.kalb[9].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[9].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[9].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[9].Length;
+                        ilgis = KKA.kalb[9].Length;
                         prekPav = KKA.kalb[9].Substring(0, KKA.kalb[9].Length);
                     }
                     break;
                 case "2":
                     if (KKA.kalb[10].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[10].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[10].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[10].Length;
+                        ilgis = KKA.kalb[10].Length;
                         prekPav = KKA.kalb[10].Substring(0, KKA.kalb[10].Length);
                     }
                     break;
                 case "3":
                     if (KKA.kalb[11].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[11].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[11].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[11].Length;
+                        ilgis = KKA.kalb[11].Length;
                         prekPav = KKA.kalb[11].Substring(0, KKA.kalb[11].Length);
                     }
                     break;
                 case "4":
                     if (KKA.kalb[12].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[12].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[12].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[12].Length;
+                        ilgis = KKA.kalb[12].Length;
                         prekPav = KKA.kalb[12].Substring(0, KKA.kalb[12].Length);
                     }
                     break;
                 case "5":
                     if (KKA.kalb[13].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[13].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[13].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[13].Length;
+                        ilgis = KKA.kalb[13].Length;
                         prekPav = KKA.kalb[13].Substring(0, KKA.kalb[13].Length);
                     }
                     break;
                 case "6":
                     if (KKA.kalb[14].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[14].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[14].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[14].Length;
+                        ilgis = KKA.kalb[14].Length;
                         prekPav = KKA.kalb[14].Substring(0, KKA.kalb[14].Length);
                     }
                     break;
                 case "7":
                     if (KKA.kalb[146].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[146].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[146].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[146].Length;
+                        ilgis = KKA.kalb[146].Length;
                         prekPav = KKA.kalb[146].Substring(0, KKA.kalb[146].Length);
                     }
                     break;
                 case "8":
                     if (KKA.kalb[147].Length > 25)
                     {
-                        square = 25;
-                        prekPav = KKA.kalb[147].Substring(0, square);
+                        ilgis = 25;
+                        prekPav = KKA.kalb[147].Substring(0, ilgis);
                     }
                     else
                     {
-                        square = KKA.kalb[147].Length;
+                        ilgis = KKA.kalb[147].Length;
                         prekPav = KKA.kalb[147].Substring(0, KKA.kalb[147].Length);
                     }
                     break;
@@ -584,13 +584,13 @@ namespace KKA
                 prekPav = preke.Pavadinimas;
                 if (prekPav.Length > 25)
                 {
-                    square = 25;
+                    ilgis = 25;
                 }
                 else
                 {
-                    square = prekPav.Length;
+                    ilgis = prekPav.Length;
                 }
-                prekPav = prekPav.Substring(0, square);
+                prekPav = prekPav.Substring(0, ilgis);
             }
 
             if (kaina.StartsWith("-") && KKA.VirtualLastKey.Length == 0)
@@ -635,15 +635,15 @@ namespace KKA
 
             string gr = "0.00";
             string minusas = "";
-            string pardiko = pPVM;
-            string valgo = FileFunc.Value(Application.StartupPath + "\\kka.ini", "PVM" + Skyrius.Trim() + "=");
-            if (valgo.Length == 1 & "ABCDEF".IndexOf(valgo) > -1)
+            string pvmGrupe = pPVM;
+            string skyriausPvm = FileFunc.Value(Application.StartupPath + "\\kka.ini", "PVM" + Skyrius.Trim() + "=");
+            if (skyriausPvm.Length == 1 & "ABCDEF".IndexOf(skyriausPvm) > -1)
             {
-                pardiko = valgo;
+                pvmGrupe = skyriausPvm;
             }
             if (KKA.VirtualLastKey.Length > 0)
             {
-                pardiko = pPVM;
+                pvmGrupe = pPVM;
             }
 
             if (kaina.StartsWith("-"))
@@ -669,12 +669,12 @@ namespace KKA
                 KIEKIS = "*" + kaina;
             }
 
-            Result = KKA.pos.Cmdline(52, prekPav + '\t' + pardiko + minusas + KAINA.Replace("-", "") + KIEKIS.Replace("-", "") + sNUOLAIDASprekei);
+            Result = KKA.pos.Cmdline(52, prekPav + '\t' + pvmGrupe + minusas + KAINA.Replace("-", "") + KIEKIS.Replace("-", "") + sNUOLAIDASprekei);
             if (Result == "OK")
             {
                 int i = 0;
                 string lin1 = "";
-                pardiko = " " + pardiko;
+                pvmGrupe = " " + pvmGrupe;
                 if (kiekis.Length != 0)
                 {
                     lin1 = Func.Val(kaina).ToString("F4").Replace(",", ".") + " x " + Func.Val(kiekis.Remove(0, 1)).ToString("F4").Replace(",", ".");
@@ -693,22 +693,22 @@ namespace KKA
                     gr = (Func.Val(kaina)).ToString("F2").Replace(",", ".");
                 }
 
-                string ssss = prekPav + gr + pardiko;
-                i = 45 - ssss.Length;
-                KKA.kkaforma.Kvitas.Text = KKA.kkaforma.Kvitas.Text + prekPav + Func.Replicate(" ", i) + gr + pardiko + '\r' + '\n';
+                string eilute = prekPav + gr + pvmGrupe;
+                i = 45 - eilute.Length;
+                KKA.kkaforma.Kvitas.Text = KKA.kkaforma.Kvitas.Text + prekPav + Func.Replicate(" ", i) + gr + pvmGrupe + '\r' + '\n';
                 if (Func.Val(KKA.NuolaidaPrekei) != 0)
                 {
-                    string sRP = KKA.kalb[119] + "                    "; //DISCOUNT
+                    string nuolaidosPav = KKA.kalb[119] + "                    "; //DISCOUNT
                     double PrekNuol = (double)System.Math.Round(Func.Val(KKA.NuolaidaPrekei) / 100 * Func.Val(gr), 2);
                     if (Func.Val(KKA.NuolaidaPrekei) > 0)
                     {
-                        sRP = KKA.kalb[118] + "                    "; //EXTRA CHARGE
+                        nuolaidosPav = KKA.kalb[118] + "                    "; //EXTRA CHARGE
                     }
-                    sRP = sRP.Substring(0, 20);
+                    nuolaidosPav = nuolaidosPav.Substring(0, 20);
 
-                    string ssssX = sRP + KKA.NuolaidaPrekei + "%" + PrekNuol.ToString("F2");
-                    i = 43 - ssssX.Length;
-                    KKA.kkaforma.Kvitas.Text = KKA.kkaforma.Kvitas.Text + sRP + KKA.NuolaidaPrekei + "%" + Func.Replicate(" ", i) + PrekNuol.ToString("F2").Replace(",", ".") + '\r' + '\n';
+                    string nuolaidosEilute = nuolaidosPav + KKA.NuolaidaPrekei + "%" + PrekNuol.ToString("F2");
+                    i = 43 - nuolaidosEilute.Length;
+                    KKA.kkaforma.Kvitas.Text = KKA.kkaforma.Kvitas.Text + nuolaidosPav + KKA.NuolaidaPrekei + "%" + Func.Replicate(" ", i) + PrekNuol.ToString("F2").Replace(",", ".") + '\r' + '\n';
                     gr = ((double)Func.Val(gr) + PrekNuol).ToString("F2");
                 }
 
@@ -720,7 +720,7 @@ namespace KKA
                 }
                 if (KKA.VirtualLastKey.Length > 0)
                 {
-                    KKA.kvInfo.Prekes.Add(new SalePlu(pluNr, gr, kaina, pardiko, prekPav));
+                    KKA.kvInfo.Prekes.Add(new SalePlu(pluNr, gr, kaina, pvmGrupe, prekPav));
                 }
                 else
                 {
@@ -728,18 +728,18 @@ namespace KKA
                     {
                         kaina = (Double.Parse(kaina.Replace("*", ""), System.Globalization.CultureInfo.InvariantCulture) * -1).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
-                    KKA.kvInfo.Prekes.Add(new SalePlu(Skyrius, gr, kaina, pardiko, prekPav));
+                    KKA.kvInfo.Prekes.Add(new SalePlu(Skyrius, gr, kaina, pvmGrupe, prekPav));
                 }
 
                 KKA.kvInfo.Save();
             }
 
-            string CMDprienas = KKA.kalb[16] + " 1";
+            string LOGpavadinimas = KKA.kalb[16] + " 1";
             if (KKA.VirtualLastKey.Length > 0)
             {
-                CMDprienas = prekPav;
+                LOGpavadinimas = prekPav;
             }
-            KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + CMDprienas + " • " + gr.Replace(",", ".") + " • " + Result.Substring(0, 2) + '\r' + '\n';
+            KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + LOGpavadinimas + " • " + gr.Replace(",", ".") + " • " + Result.Substring(0, 2) + '\r' + '\n';
             if (KKA.kkaforma.Kvitas.Text.Length > 0)
             {
                 KKA.kkaforma.Kvitas.Select(KKA.kkaforma.Kvitas.Text.Length - 1, 0);

@@ -111,63 +111,63 @@ namespace KKA
                 
                 Application.DoEvents();
 
-                string z = "";
+                string mokejimai = "";
 
                 if (Func.Val(KKA.ValiutaSum) != 0)
                 {
-                    int sss = 45 - KKA.Valiuta.Length - KKA.ValiutaSum.Length;
-                    z = z + KKA.Valiuta + Func.Replicate(" ", sss) + KKA.ValiutaSum + '\r' + '\n';
+                    int tarpai = 45 - KKA.Valiuta.Length - KKA.ValiutaSum.Length;
+                    mokejimai = mokejimai + KKA.Valiuta + Func.Replicate(" ", tarpai) + KKA.ValiutaSum + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvGrynais) != 0)
                 {
-                    int sss = 45 - KKA.kalb[39].Length - KKA.KvGrynais.Length;
-                    z = z + KKA.kalb[39] + Func.Replicate(" ", sss) + KKA.KvGrynais + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[39].Length - KKA.KvGrynais.Length;
+                    mokejimai = mokejimai + KKA.kalb[39] + Func.Replicate(" ", tarpai) + KKA.KvGrynais + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvKreditu) != 0)
                 {
-                    int sss = 45 - KKA.kalb[41].Length - KKA.KvKreditu.Length;
-                    z = z + KKA.kalb[41] + Func.Replicate(" ", sss) + KKA.KvKreditu + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[41].Length - KKA.KvKreditu.Length;
+                    mokejimai = mokejimai + KKA.kalb[41] + Func.Replicate(" ", tarpai) + KKA.KvKreditu + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvCekiais) != 0)
                 {
-                    int sss = 45 - KKA.kalb[42].Length - KKA.KvCekiais.Length;
-                    z = z + KKA.kalb[42] + Func.Replicate(" ", sss) + KKA.KvCekiais + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[42].Length - KKA.KvCekiais.Length;
+                    mokejimai = mokejimai + KKA.kalb[42] + Func.Replicate(" ", tarpai) + KKA.KvCekiais + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvKortele) != 0)
                 {
-                    int sss = 45 - KKA.kalb[ 40].Length - KKA.KvKortele.Length;
-                    z = z + KKA.kalb[ 40] + Func.Replicate(" ", sss) + KKA.KvKortele + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[ 40].Length - KKA.KvKortele.Length;
+                    mokejimai = mokejimai + KKA.kalb[ 40] + Func.Replicate(" ", tarpai) + KKA.KvKortele + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvPay1) != 0)
                 {
-                    int sss = 45 - KKA.kalb[ 43].Length - KKA.KvPay1.Length;
-                    z = z + KKA.kalb[ 43] + Func.Replicate(" ", sss) + KKA.KvPay1 + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[ 43].Length - KKA.KvPay1.Length;
+                    mokejimai = mokejimai + KKA.kalb[ 43] + Func.Replicate(" ", tarpai) + KKA.KvPay1 + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvPay2) != 0)
                 {
-                    int sss = 45 - KKA.kalb[ 44].Length - KKA.KvPay2.Length;
-                    z = z + KKA.kalb[ 44] + Func.Replicate(" ", sss) + KKA.KvPay2 + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[ 44].Length - KKA.KvPay2.Length;
+                    mokejimai = mokejimai + KKA.kalb[ 44] + Func.Replicate(" ", tarpai) + KKA.KvPay2 + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvPay3) != 0)
                 {
-                    int sss = 45 - KKA.kalb[ 45].Length - KKA.KvPay3.Length;
-                    z = z + KKA.kalb[ 45] + Func.Replicate(" ", sss) + KKA.KvPay3 + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[ 45].Length - KKA.KvPay3.Length;
+                    mokejimai = mokejimai + KKA.kalb[ 45] + Func.Replicate(" ", tarpai) + KKA.KvPay3 + '\r' + '\n';
                 }
 
                 if (Func.Val(KKA.KvPay4) != 0)
                 {
-                    int sss = 45 - KKA.kalb[ 46].Length - KKA.KvPay4.Length;
-                    z = z + KKA.kalb[ 46] + Func.Replicate(" ", sss) + KKA.KvPay4 + '\r' + '\n';
+                    int tarpai = 45 - KKA.kalb[ 46].Length - KKA.KvPay4.Length;
+                    mokejimai = mokejimai + KKA.kalb[ 46] + Func.Replicate(" ", tarpai) + KKA.KvPay4 + '\r' + '\n';
                 }
 
-                KKA.kkaforma.Kvitas.Text =KKA.JustSALE_Kvite+KKA.TS_PAY_Kvite+'\r'+'\n'+ z +'\r'+'\n';
+                KKA.kkaforma.Kvitas.Text =KKA.JustSALE_Kvite+KKA.TS_PAY_Kvite+'\r'+'\n'+ mokejimai +'\r'+'\n';
                 if (KKA.kkaforma.Kvitas.Text.Length > 0)
                 {
                     KKA.kkaforma.Kvitas.Select(KKA.kkaforma.Kvitas.Text.Length - 1, 0);
@@ -175,19 +175,19 @@ namespace KKA
                 KKA.kkaforma.Kvitas.ScrollToCaret();
 
 
-                string exs = "";
+                string valiutosKodas = "";
 
                 if (Func.Val(KKA.ValiutaSum)> 0)
                 {
-                    exs = KKA.Valiuta;
+                    valiutosKodas = KKA.Valiuta;
                 }
                 
-                string kkks = (Func.Val(KKA.KvGrynais) +Func.Val(KKA.ValiutaSum)+ Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele) + Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)).ToString("F2");
+                string moketa = (Func.Val(KKA.KvGrynais) +Func.Val(KKA.ValiutaSum)+ Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele) + Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)).ToString("F2");
 
 
-                int nnn = 18 - KKA.kalb[144].Length - kkks.Length-exs.Length;
+                int tarpaiMoketa = 18 - KKA.kalb[144].Length - moketa.Length-valiutosKodas.Length;
 
-                KKA.pos.Cmdline(47, KKA.kalb[144] +" "+ Func.Replicate(" ", nnn) + kkks+exs);
+                KKA.pos.Cmdline(47, KKA.kalb[144] +" "+ Func.Replicate(" ", tarpaiMoketa) + moketa+valiutosKodas);
 
                 KKA.pos.Cmdline(35, "");
 
@@ -199,16 +199,16 @@ namespace KKA
                         Decimal.Round(Func.Val(sum1.Substring(3, sum1.IndexOfAny(",".ToCharArray(), 3) - 3))
                         / 100, 2);
 
-                    string rr = "ER";
+                    string atsakymas = "ER";
                     decimal kiekSumoketa = Decimal.Round(Func.Val(KKA.KvGrynais) +  Func.Val(KKA.KvKreditu) + Func.Val(KKA.KvCekiais) + Func.Val(KKA.KvKortele)+ Func.Val(KKA.KvPay1) + Func.Val(KKA.KvPay2) + Func.Val(KKA.KvPay3) + Func.Val(KKA.KvPay4)+ Decimal.Round(Func.Val(KKA.ValiutaSum) * Func.Val(KKA.ValiutaKursas),2), 2);
 
 
-                    string label40 = KKA.kalb[51];
+                    string uzrasas = KKA.kalb[51];
                     if (_subtot - kiekSumoketa <= 0)
                     {
-                        label40 = KKA.kalb[50];
+                        uzrasas = KKA.kalb[50];
                     }
-                    KKA.kkaforma.SubTotal.Text = label40 + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                    KKA.kkaforma.SubTotal.Text = uzrasas + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
                     if (KKA.kkaforma.SubTotal.Text.Length > 15)
                     {
                         KKA.kkaforma.SubTotal.Text = (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
@@ -220,8 +220,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvKortele) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "C" + Func.Val(KKA.KvKortele).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "C" + Func.Val(KKA.KvKortele).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[40] + " • " + KKA.KvKortele + '\r' + '\n';
                             }
@@ -229,8 +229,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvCekiais) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "D" + Func.Val(KKA.KvCekiais).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "D" + Func.Val(KKA.KvCekiais).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[42] + " • " + KKA.KvCekiais + '\r' + '\n';
                             }
@@ -238,8 +238,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvKreditu) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "N" + Func.Val(KKA.KvKreditu).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "N" + Func.Val(KKA.KvKreditu).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 41] + " • " + KKA.KvKreditu + '\r' + '\n';
                              }
@@ -247,8 +247,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvPay1) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "I" + Func.Val(KKA.KvPay1).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "I" + Func.Val(KKA.KvPay1).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 43] + " • " + KKA.KvPay1 + '\r' + '\n';
                             }
@@ -256,8 +256,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvPay2) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "J" + Func.Val(KKA.KvPay2).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "J" + Func.Val(KKA.KvPay2).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 44] + " • " + KKA.KvPay2 + '\r' + '\n';
                             }
@@ -265,8 +265,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvPay3) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "K" + Func.Val(KKA.KvPay3).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "K" + Func.Val(KKA.KvPay3).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 45] + " • " + KKA.KvPay3 + '\r' + '\n';
                             }
@@ -274,8 +274,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvPay4) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "L" + Func.Val(KKA.KvPay4).ToString("F2").Replace(",", "."));
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "L" + Func.Val(KKA.KvPay4).ToString("F2").Replace(",", "."));
+                            if (atsakymas.StartsWith("OK"))
                             {
                                 KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 46] + " • " + KKA.KvPay4 + '\r' + '\n';
                             }
@@ -283,8 +283,8 @@ namespace KKA
 
                         if (Func.Val(KKA.KvGrynais) != 0)
                         {
-                            rr = KKA.pos.Cmdline(53, "\t" + "P" + Func.Val(KKA.KvGrynais).ToString("F2").Replace(",", "."));
-                                if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + "P" + Func.Val(KKA.KvGrynais).ToString("F2").Replace(",", "."));
+                                if (atsakymas.StartsWith("OK"))
                                 {
                                     KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[ 39] + " • " + KKA.KvGrynais + '\r' + '\n';
                                 }
@@ -293,64 +293,64 @@ namespace KKA
 
                         if (Func.Val(KKA.ValiutaSum) != 0)
                         {
-                            string tst = "e";
+                            string rusis = "e";
                             if (KKA.LastKey == "F9" || KKA.VirtualLastKey == "F9")
                             {
-                                tst = "E";
+                                rusis = "E";
                             }
 
-                            rr = KKA.pos.Cmdline(53, "\t" + tst + Func.Val(KKA.ValiutaSum).ToString("F2").Replace(",", "."));
-                                if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(53, "\t" + rusis + Func.Val(KKA.ValiutaSum).ToString("F2").Replace(",", "."));
+                                if (atsakymas.StartsWith("OK"))
                                 {
                                     KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.Valiuta + " • " + KKA.ValiutaSum + '\r' + '\n';
                                 }
 
-                                if (rr.StartsWith("OK,") & rr.Length > 3 & tst == "e")
+                                if (atsakymas.StartsWith("OK,") & atsakymas.Length > 3 & rusis == "e")
                                 {
                                     KKA.kkaforma.SubTotal.Text =
-                                        "-" + (Func.Val(rr.Substring(4, rr.Length - 4)) / 100).ToString("F2") + KKA.Valiuta;
-                                    int nnn2 = 19 - KKA.kalb[129].Length - KKA.kkaforma.SubTotal.Text.Length;
-                                    if (nnn2 < 0)
+                                        "-" + (Func.Val(atsakymas.Substring(4, atsakymas.Length - 4)) / 100).ToString("F2") + KKA.Valiuta;
+                                    int tarpaiGrazos = 19 - KKA.kalb[129].Length - KKA.kkaforma.SubTotal.Text.Length;
+                                    if (tarpaiGrazos < 0)
                                     {
-                                        nnn2 = 0;
+                                        tarpaiGrazos = 0;
                                     }
-                                    KKA.pos.Cmdline(35, KKA.kalb[129] + Func.Replicate(" ", nnn2) + KKA.kkaforma.SubTotal.Text);
+                                    KKA.pos.Cmdline(35, KKA.kalb[129] + Func.Replicate(" ", tarpaiGrazos) + KKA.kkaforma.SubTotal.Text);
                                 }
 
                                 Application.DoEvents();
 
                         }
 
-                        string z1 = KKA.pos.Cmdline(56, "");
+                        string uzdarymas = KKA.pos.Cmdline(56, "");
 
-                        string vistesum = "0,00";
+                        string graza = "0,00";
 
-                        if (rr.StartsWith("OK"))
+                        if (atsakymas.StartsWith("OK"))
                         {
-                            vistesum =
-                                (Func.Val(rr.Substring(4)) / 100).ToString("F2");
+                            graza =
+                                (Func.Val(atsakymas.Substring(4)) / 100).ToString("F2");
                         }
 
-                        KKA.pos.Cmdline(47, KKA.kalb[144] + " " + Func.Replicate(" ", nnn) + kkks + exs);
+                        KKA.pos.Cmdline(47, KKA.kalb[144] + " " + Func.Replicate(" ", tarpaiMoketa) + moketa + valiutosKodas);
 
                         if (Func.Val(KKA.ValiutaSum) == 0)
                         {
-                            int nnn2 = 18 - KKA.kalb[145].Length - vistesum.Length;
-                            KKA.pos.Cmdline(35, KKA.kalb[145] + " " + Func.Replicate(" ", nnn2) + vistesum);
+                            int tarpaiGrazos = 18 - KKA.kalb[145].Length - graza.Length;
+                            KKA.pos.Cmdline(35, KKA.kalb[145] + " " + Func.Replicate(" ", tarpaiGrazos) + graza);
                             
                         }
 
-                        KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kkaforma.KvitoUP.Text.Trim() + z1 + '\r' + '\n';
+                        KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kkaforma.KvitoUP.Text.Trim() + uzdarymas + '\r' + '\n';
 
                         if (KKA.pos.Status(33) == "0")
                         {
-		 string uptime = KKA.pos.Cmdline(110, "");
-		    if (uptime.StartsWith("OK"))
+		 string dienosNr = KKA.pos.Cmdline(110, "");
+		    if (dienosNr.StartsWith("OK"))
 		    {
-		        uptime = uptime.Split(new char[] { ',' })[10];
-		        uptime= (Func.Val(uptime) + 1).ToString();
+		        dienosNr = dienosNr.Split(new char[] { ',' })[10];
+		        dienosNr= (Func.Val(dienosNr) + 1).ToString();
 
-		    }else{uptime="0";}
+		    }else{dienosNr="0";}
 
                             if (!Directory.Exists(Application.StartupPath + @"\DAT\"))
                             {
@@ -359,14 +359,14 @@ namespace KKA
 
                             foreach (SalePlu p in KKA.kvInfo.Prekes)
                             {
-                                System.IO.File.AppendAllText(Application.StartupPath + @"\DAT\"+uptime+".txt", string.Format("{0};{1};{2};{3};{4}{5}", 
+                                System.IO.File.AppendAllText(Application.StartupPath + @"\DAT\"+dienosNr+".txt", string.Format("{0};{1};{2};{3};{4}{5}", 
                                     p.Kodas, p.Saleqty, p.SaleSum, p.Pavadinimas,p.Vat.Trim(), Environment.NewLine));
                             }
 
-                            rr = KKA.pos.Cmdline(113, "");
-                            if (rr.StartsWith("OK"))
+                            atsakymas = KKA.pos.Cmdline(113, "");
+                            if (atsakymas.StartsWith("OK"))
                             {
-                                KKA.kkaforma.KvitoUP.Text = KKA.kalb[37]+" • " + (Func.Val(rr.Substring(3, rr.Length - 3 )) + 1 ).ToString() + " • ";
+                                KKA.kkaforma.KvitoUP.Text = KKA.kalb[37]+" • " + (Func.Val(atsakymas.Substring(3, atsakymas.Length - 3 )) + 1 ).ToString() + " • ";
                             }
                             else
                             {
@@ -518,12 +518,12 @@ namespace KKA
                         case "1":
                             {
 
-                                string label40 = KKA.kalb[51];
+                                string uzrasas = KKA.kalb[51];
                                 if (_subtot - kiekSumoketa <= 0)
                                 {
-                                    label40 = KKA.kalb[50];
+                                    uzrasas = KKA.kalb[50];
                                 }
-                                KKA.kkaforma.SubTotal.Text = label40 + " " + ((_subtot - Decimal.Round(kiekSumoketa, 2)) / Func.Val(KKA.ValiutaKursas)).ToString("F2").Replace(",", ".") + KKA.Valiuta;
+                                KKA.kkaforma.SubTotal.Text = uzrasas + " " + ((_subtot - Decimal.Round(kiekSumoketa, 2)) / Func.Val(KKA.ValiutaKursas)).ToString("F2").Replace(",", ".") + KKA.Valiuta;
                                 if (KKA.kkaforma.SubTotal.Text.Length > 15)
                                 {
                                     KKA.kkaforma.SubTotal.Text = ((_subtot - Decimal.Round(kiekSumoketa, 2)) / Func.Val(KKA.ValiutaKursas)).ToString("F2").Replace(",", ".") + KKA.Valiuta;
@@ -537,12 +537,12 @@ namespace KKA
                         case "0":
                             {
 
-                                string label40 = KKA.kalb[51];
+                                string uzrasas = KKA.kalb[51];
                                 if (_subtot - kiekSumoketa <= 0)
                                 {
-                                    label40 = KKA.kalb[50];
+                                    uzrasas = KKA.kalb[50];
                                 }
-                                KKA.kkaforma.SubTotal.Text = label40 + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
+                                KKA.kkaforma.SubTotal.Text = uzrasas + " " + (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");
                                 if (KKA.kkaforma.SubTotal.Text.Length > 15)
                                 {
                                     KKA.kkaforma.SubTotal.Text = (_subtot - Decimal.Round(kiekSumoketa, 2)).ToString("F2").Replace(",", ".");

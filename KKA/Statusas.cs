@@ -354,7 +354,7 @@ public class Statusas {
 	}
 
 	public static bool ENTER() {
-		string nn;
+		string atsakymas;
 		if (KKA.LastKey == "Return") {
 			switch (KKA.STATUS_CMD){
 				case "0" :
@@ -383,8 +383,8 @@ public class Statusas {
 					KKA.kkaforma.KODAS.Text = KKA.kkaforma.KODAS.Text.Replace("□", '\t'.ToString());
 					KKA.kkaforma.KODAS.Text = KKA.kkaforma.KODAS.Text.Replace("◌", '\n'.ToString());
 
-					nn = KKA.pos.Cmdline((int)Func.Val(KKA.STATUS_CMD_Nr), KKA.kkaforma.KODAS.Text);
-					KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[108] + " • " +  nn.Substring(0,2) + "\r\n";
+					atsakymas = KKA.pos.Cmdline((int)Func.Val(KKA.STATUS_CMD_Nr), KKA.kkaforma.KODAS.Text);
+					KKA.kkaforma.LOG.Text = KKA.kkaforma.LOG.Text + KKA.kalb[108] + " • " +  atsakymas.Substring(0,2) + "\r\n";
 					KKA.kkaforma.CMDinfo.Text = KKA.kalb[57];
 
 					KKA.STATUS_CMD = "0";

@@ -39,9 +39,9 @@ namespace Logo
                 throw new ArgumentOutOfRangeException("p_intByte", p_intByte, "Must be between 0 and 255.");
             }
 
-            byte[] bytBlack = new byte[] { (byte)p_intByte };
+            byte[] bytData = new byte[] { (byte)p_intByte };
 
-            return System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage).GetString(bytBlack);
+            return System.Text.Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage).GetString(bytData);
         }
 
         public static int SetValue(string FAILAS,string PLACE,string VALUE)
